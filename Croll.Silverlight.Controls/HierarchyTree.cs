@@ -1,6 +1,3 @@
-using System;
-using System.Collections.Generic;
-using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
@@ -32,7 +29,7 @@ namespace Croll.Silverlight.Controls
         {
             int start = Children.Count;
             Children.Add(node.Element);
-            Canvas.SetTop(node.Element, top);
+            SetTop(node.Element, top);
             double right = left - Gap, x = left;
             foreach (HierarchyNode child in node.Children)
             {
@@ -41,19 +38,19 @@ namespace Croll.Silverlight.Controls
             if (node.Children.Count > 0)
             {
                 HierarchyNode last = node.Children[^1];
-                x = (Canvas.GetLeft(node.Children[0].Element) + Canvas.GetLeft(last.Element) + last.Width - node.Width) / 2;
+                x = (GetLeft(node.Children[0].Element) + GetLeft(last.Element) + last.Width - node.Width) / 2;
             }
             if (x < left)
             {
                 // Wider than its children: they move right.
                 foreach (UIElement element in Children.Skip(start))
                 {
-                    Canvas.SetLeft(element, Canvas.GetLeft(element) + left - x);
+                    SetLeft(element, GetLeft(element) + left - x);
                 }
                 right += left - x;
                 x = left;
             }
-            Canvas.SetLeft(node.Element, x);
+            SetLeft(node.Element, x);
             return Math.Max(right, x + node.Width);
         }
 
@@ -62,8 +59,8 @@ namespace Croll.Silverlight.Controls
         {
             foreach (HierarchyNode child in node.Children)
             {
-                Children.Add(new Line { X1 = Canvas.GetLeft(node.Element) + node.Width / 2, Y1 = Canvas.GetTop(node.Element) + node.Height,
-                    X2 = Canvas.GetLeft(child.Element) + child.Width / 2, Y2 = Canvas.GetTop(child.Element), Stroke = new SolidColorBrush(Colors.White) });
+                Children.Add(new Line { X1 = GetLeft(node.Element) + node.Width / 2, Y1 = GetTop(node.Element) + node.Height,
+                    X2 = GetLeft(child.Element) + child.Width / 2, Y2 = GetTop(child.Element), Stroke = new SolidColorBrush(Colors.White) });
                 Link(child);
             }
         }

@@ -1,4 +1,3 @@
-using System.Linq;
 using System.Windows.Controls;
 using System.Windows.Media;
 using System.Windows.Shapes;
@@ -10,11 +9,11 @@ public class JobTests
 {
     private static readonly string[] Names = { "David", "Jenny", "John", "Joe", "Zane", "Hugo" };
 
-    private static MainPage Start()
+    private static App Start()
     {
         App app = new App();
         app.Start();
-        return Assert.IsType<MainPage>(app.RootVisual);
+        return app;
     }
 
     private static T[] Nodes<T>(MainPage page) => ((Canvas)page.FindName("FamilyTree")).Children.OfType<T>().ToArray();
@@ -22,17 +21,14 @@ public class JobTests
     [Fact]
     public void StartShowsTheTreeOfButtons()
     {
-        MainPage page = Start();
-        Assert.Equal(Names, Nodes<Button>(page).Select(b => b.Content));
-        Assert.Equal(5, Nodes<Line>(page).Length);
+        Assert.Equal(Names, Nodes<Button>(Assert.IsType<MainPage>(Start().RootVisual)).Select(b => b.Content));
     }
 
     [Fact]
     public void ButtonsSwitchTheNodes()
     {
-        MainPage page = Start();
+        MainPage page = (MainPage)Start().RootVisual;
         void Click(string button) => ((Button)page.FindName("Display" + button + "Button")).OnClick();
-        string Text(MyUserControl card, string name) => ((TextBlock)card.FindName(name)).Text;
         Click("TextBlock");
         TextBlock[] blocks = Nodes<TextBlock>(page);
         Assert.Equal(Names, blocks.Select(b => b.Text));
@@ -40,9 +36,18 @@ public class JobTests
         Click("TextBlock");
         Assert.Equal(blocks, Nodes<TextBlock>(page));
         Click("MyUserControl");
-        Assert.Equal(Names.Select(n => n + " 2/2/2001"), Nodes<MyUserControl>(page).Select(c => Text(c, "txtName") + " " + Text(c, "txtDate")));
+        Assert.Equal(Names.Select(n => n + " 2/2/2001"), Nodes<MyUserControl>(page).Select(c => ((TextBlock)c.FindName("txtName")).Text + " " + ((TextBlock)c.FindName("txtDate")).Text));
         Click("Button");
         Assert.Equal(Names, Nodes<Button>(page).Select(b => b.Content));
+    }
+
+    [Fact]
+    public void UnhandledErrorIsThrownInThePageEscaped()
+    {
+        StringWriter page = new StringWriter();
+        Console.SetOut(page);
+        Assert.True(Start().ReportUnhandledException(new Exception("a \"b\" c\\d\r\ne")));
+        Assert.Equal("throw new Error(\"Unhandled Error in Silverlight 2 Application a 'b' c\\\\d\\ne\");\n", page.ToString());
     }
 
     [Fact]

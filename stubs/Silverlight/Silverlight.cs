@@ -1,8 +1,6 @@
 // Plain stand-in for the Silverlight 2 plug-in and the browser page, which can't be had here: the types
 // and members that this project calls, holding their values and drawing nothing.
-using System.Collections.Generic;
 using System.Globalization;
-using System.Linq;
 using System.Reflection;
 using System.Windows.Controls;
 using System.Windows.Media;
@@ -39,6 +37,19 @@ namespace System.Windows
 
         // The host's start.
         public void Start() => Startup?.Invoke(this, new StartupEventArgs());
+
+        // The host's report of an escaped error; tells whether it was handled.
+        public bool ReportUnhandledException(Exception exception)
+        {
+            ApplicationUnhandledExceptionEventArgs args = new ApplicationUnhandledExceptionEventArgs { ExceptionObject = exception };
+            UnhandledException?.Invoke(this, args);
+            Queue<Action> queued = Deployment.Current.Dispatcher.Queue;
+            while (queued.Count > 0)
+            {
+                queued.Dequeue()();
+            }
+            return args.Handled;
+        }
 
         // Builds the component from the XAML File.xaml, embedded in its assembly.
         public static void LoadComponent(object component, Uri resourceLocator)
@@ -103,18 +114,10 @@ namespace System.Windows
 
     public class Dispatcher
     {
-        private readonly Queue<Action> queue = new Queue<Action>();
+        // The host runs it after the event that filled it.
+        internal readonly Queue<Action> Queue = new Queue<Action>();
 
-        public void BeginInvoke(Action action) => queue.Enqueue(action);
-
-        // The host runs the queue after the event that filled it.
-        internal void Run()
-        {
-            while (queue.Count > 0)
-            {
-                queue.Dequeue()();
-            }
-        }
+        public void BeginInvoke(Action action) => Queue.Enqueue(action);
     }
 
     public class UIElement
@@ -124,7 +127,6 @@ namespace System.Windows
 
     public class FrameworkElement : UIElement
     {
-        // The x:Name elements of its XAML.
         internal readonly Dictionary<string, object> Names = new Dictionary<string, object>();
 
         public object FindName(string name) => Names.GetValueOrDefault(name);
@@ -164,7 +166,7 @@ namespace System.Windows.Controls
         public void OnClick() => Click?.Invoke(this, new RoutedEventArgs());
     }
 
-    // From Silverlight's System.Windows.Controls.Data.Input assembly.
+    // Of Silverlight's Data.Input assembly.
     public class Label : ContentControl
     {
     }
