@@ -21,21 +21,21 @@ namespace HierarchyControl
         {
             // Clears first so a rebuild never leaves the previous set of nodes in the tree.
             FamilyTree.Nodes.Clear();
-            HierarchyNode g1 = CreateNode("David");
-            HierarchyNode g2 = CreateNode("Jenny");
+            HierarchyNode david = CreateNode("David");
+            HierarchyNode jenny = CreateNode("Jenny");
             HierarchyNode john = CreateNode("John");
             // Tree shape: David has children Jenny and John; John has children Joe, Zane and Hugo.
-            g1.Children.Add(g2);
-            g1.Children.Add(john);
+            david.Children.Add(jenny);
+            david.Children.Add(john);
 
-            HierarchyNode sally = CreateNode("Joe");
-            HierarchyNode deborah = CreateNode("Zane");
-            HierarchyNode connie = CreateNode("Hugo");
-            john.Children.Add(sally);
-            john.Children.Add(deborah);
-            john.Children.Add(connie);
+            HierarchyNode joe = CreateNode("Joe");
+            HierarchyNode zane = CreateNode("Zane");
+            HierarchyNode hugo = CreateNode("Hugo");
+            john.Children.Add(joe);
+            john.Children.Add(zane);
+            john.Children.Add(hugo);
 
-            FamilyTree.Nodes.Add(g1);
+            FamilyTree.Nodes.Add(david);
             FamilyTree.Display();
         }
 
