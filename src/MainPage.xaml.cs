@@ -52,8 +52,7 @@ namespace HierarchyControl
                 case "Button":
                     Button button = new Button();
                     button.Content = text;
-                    e = button;
-                    return new HierarchyNode(e, 60, 20);
+                    return new HierarchyNode(button, 60, 20);
                 case "TextBlock":
                     e = new TextBlock() { Text = text, TextAlignment = System.Windows.TextAlignment.Center,
                     Foreground = new SolidColorBrush(Colors.White) };
@@ -65,8 +64,7 @@ namespace HierarchyControl
             // Any unrecognized controlName falls back to a plain button node.
             Button myButton = new Button();
             myButton.Content = text;
-            e = myButton;
-            return new HierarchyNode(e, 60, 20);
+            return new HierarchyNode(myButton, 60, 20);
 
         }
 
